@@ -5,6 +5,7 @@ public class Ball : MonoBehaviour
     public float intensity;
 
     private Rigidbody2D rb2d;
+    private bool clicked;
 
     public float MaxVelocity;
     public float MaxDownward;
@@ -16,10 +17,16 @@ public class Ball : MonoBehaviour
     }
 
 
+    void Update()
+    {
+        clicked |= Input.GetMouseButtonDown(0);
+    }
+
     void FixedUpdate()
     {
-        if (Input.GetMouseButtonDown(0))
+        if (clicked)
         {
+            clicked = false;
             rb2d.AddForce(Vector2.up * intensity); 
         }
 

@@ -24,7 +24,6 @@ public class GameObject
 
     public T GetComponent<T>() where T : Component => components.Find(c => c is T) as T;
 
-    // Calls the named method, private too, on each component, as the engine calls Start or Update.
     public void SendMessage(string methodName, object value = null)
     {
         foreach (var component in components)

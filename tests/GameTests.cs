@@ -35,8 +35,9 @@ public class GameTests
         float Step(float speed, bool click = false)
         {
             (rb2d.velocity, Input.mouseButton0Down) = (new(0, speed), click);
-            ball.gameObject.SendMessage("FixedUpdate");
+            ball.gameObject.SendMessage("Update");
             Input.mouseButton0Down = false;
+            ball.gameObject.SendMessage("FixedUpdate");
             return MathF.Round(rb2d.velocity.y, 3);
         }
         Assert.Equal(2, Step(0, click: true));
